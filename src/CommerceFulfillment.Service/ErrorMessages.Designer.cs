@@ -249,5 +249,77 @@ namespace CashStar.Service {
                 return ResourceManager.GetString("UNKNOWN_BRAND", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 10007|Invalid brand configuration|The brand is not configured correctly at the fulfillment provider..
+        /// </summary>
+        public static string INVALID_BRAND {
+            get {
+                return ResourceManager.GetString("INVALID_BRAND", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 10000|Invalid request|The fulfillment provider did not accept the request..
+        /// </summary>
+        public static string INVALID_REQUEST {
+            get {
+                return ResourceManager.GetString("INVALID_REQUEST", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 10020|Not implemented|This operation is not offered by the fulfillment provider..
+        /// </summary>
+        public static string NOT_IMPLEMENTED {
+            get {
+                return ResourceManager.GetString("NOT_IMPLEMENTED", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 13003|Payment error|The fulfillment provider could not take the payment for this order..
+        /// </summary>
+        public static string PAYMENT_FUNDS_ERROR {
+            get {
+                return ResourceManager.GetString("PAYMENT_FUNDS_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 13004|Service unavailable|The fulfillment provider is temporarily unavailable. Please try your request again later..
+        /// </summary>
+        public static string SERVICE_UNAVAILABLE {
+            get {
+                return ResourceManager.GetString("SERVICE_UNAVAILABLE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 13002|Fulfillment subsystem error|The fulfillment provider could not process the request..
+        /// </summary>
+        public static string SUBSYTEM_EXCEPTION {
+            get {
+                return ResourceManager.GetString("SUBSYTEM_EXCEPTION", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 0|Success|Success.
+        /// </summary>
+        public static string SUCCESS {
+            get {
+                return ResourceManager.GetString("SUCCESS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 13999|Unknown error|The fulfillment provider returned an unknown error..
+        /// </summary>
+        public static string UNKNOWN_ERROR {
+            get {
+                return ResourceManager.GetString("UNKNOWN_ERROR", resourceCulture);
+            }
+        }
     }
 }
