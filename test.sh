@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Builds everything and runs the tests under Mono (installed with apt-get when it is missing).
+# Builds everything, starts the stand-ins and runs the tests under Mono (installed with apt-get when it is missing).
 set -euo pipefail
 cd "$(dirname "$0")"
 if ! command -v mono >/dev/null 2>&1; then
@@ -7,4 +7,6 @@ if ! command -v mono >/dev/null 2>&1; then
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete >/dev/null
 fi
 dotnet build CashStar.slnx
+bash stubs/start.sh
+trap 'kill $(cat stubs/.pids) 2>/dev/null || true' EXIT
 dotnet test CashStar.slnx --no-build

@@ -1176,7 +1176,7 @@ namespace CashStar
                  
                 Entity.Message msgObj = new Entity.Message();
                 Dictionary<string, object> filterParams = new Dictionary<string, object>();
-                filterParams["Id"] = messageTypeId;
+                filterParams["MessageTypeId"] = messageTypeId;
                 filterParams["languagecode"] = languageCode;
                 string connectionString = ConfigurationManager.ConnectionStrings["CommerceFulfillment"].ConnectionString;
 

@@ -1,0 +1,19 @@
+#!/usr/bin/env bash
+# Starts the stand-ins in the background (built by `dotnet build CashStar.slnx`) and waits until they
+# answer. Their PIDs go to stubs/.pids, their logs to $TMPDIR (or /tmp). Stop them with: kill $(cat stubs/.pids)
+set -euo pipefail
+cd "$(dirname "$0")/.."
+logs=${TMPDIR:-/tmp}
+wait_for() { # $1: port
+  for _ in $(seq 1 100); do
+    (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null && return 0
+    sleep 0.2
+  done
+  echo "stand-in on port $1 did not answer" >&2
+  return 1
+}
+dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll 14330 \
+  src/MarsFramework_v2.0/CashStarArea/CashStar.DataAccess/Config.sql stubs/SqlServer/seed.sql \
+  > "$logs/sqlserver-standin.log" 2>&1 &
+echo $! > stubs/.pids
+wait_for 14330
