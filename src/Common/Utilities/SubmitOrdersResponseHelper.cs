@@ -45,6 +45,7 @@ namespace CashStar.Utilities
                 message = pipedErrMsg[1];
 
                 // replace the tokens
+                if (parameters != null)
                 foreach (KeyValuePair<string, string> param in parameters)
                 {
                     message = message.Replace(string.Format("{0}", param.Key), param.Value);
