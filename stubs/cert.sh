@@ -13,4 +13,8 @@ openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=$subject" \
   -keyout "$dir/key.pem" -out "$dir/cert.pem" 2>/dev/null
 mkdir -p "$store"
 openssl x509 -in "$dir/cert.pem" -outform der -out "$store/$subject.cer"
+# An earlier certificate of that subject, still trusted, would stand in for the new one's issuer.
+for old in /usr/share/.mono/certs/Trust/*; do
+  openssl x509 -inform der -in "$old" -noout -subject 2>/dev/null | grep -qx "subject=CN = $subject" && rm -f "$old"
+done
 cert-sync "$dir/cert.pem" >/dev/null
