@@ -96,38 +96,39 @@ namespace Obvifen.MMS.Entities.Order
         public string customValue { get; set; }
     }
 
-    public class OrderStatusSearchResult
+    /// <summary>
+    /// The result of an operation that answers with a status only.
+    /// </summary>
+    public abstract class StatusSearchResult
     {
         public ServiceStatus status { get; set; }
     }
 
-    public class UpdateOrdersSearchResult
+    public class OrderStatusSearchResult : StatusSearchResult
     {
-        public ServiceStatus status { get; set; }
     }
 
-    public class CancelOrdersSearchResult
+    public class UpdateOrdersSearchResult : StatusSearchResult
     {
-        public ServiceStatus status { get; set; }
     }
 
-    public class UpdatePendingFraudOrderSearchResult
+    public class CancelOrdersSearchResult : StatusSearchResult
     {
-        public ServiceStatus status { get; set; }
     }
 
-    public class NotifyOrderFulfillmentSearchResult
+    public class UpdatePendingFraudOrderSearchResult : StatusSearchResult
     {
-        public ServiceStatus status { get; set; }
     }
 
-    public class OrderStatusExtendedSearchResult
+    public class NotifyOrderFulfillmentSearchResult : StatusSearchResult
     {
-        public ServiceStatus status { get; set; }
     }
 
-    public class OrderLinePricingSearchResult
+    public class OrderStatusExtendedSearchResult : StatusSearchResult
     {
-        public ServiceStatus status { get; set; }
+    }
+
+    public class OrderLinePricingSearchResult : StatusSearchResult
+    {
     }
 }
