@@ -8,7 +8,7 @@ using Microsoft.Data.Sqlite;
 
 namespace SqlServerStandIn;
 
-public enum ColumnType { Int, SmallInt, BigInt, Bit, Float, NVarChar }
+public enum ColumnType { Int, SmallInt, BigInt, NVarChar }
 
 public class ResultSet
 {
@@ -28,13 +28,11 @@ public class SqlException(int number, string message) : Exception(message)
 public class Engine
 {
     private const RegexOptions Options = RegexOptions.IgnoreCase | RegexOptions.Singleline;
-    private static readonly Regex StatementStart = new(@"^\s*(CREATE|INSERT|SELECT|UPDATE|DELETE|DECLARE|DROP|IF|EXEC)\b", RegexOptions.IgnoreCase);
+    private static readonly Regex StatementStart = new(@"^\s*(CREATE|INSERT|SELECT|UPDATE|DELETE|DECLARE|DROP|IF)\b", RegexOptions.IgnoreCase);
     private static readonly Regex ProcedureParameter = new(@"@(\w+)\s+(\w+)(?:\s*\(\s*(\d+|max)\s*(?:,\s*\d+\s*)?\))?", RegexOptions.IgnoreCase);
     private static readonly Dictionary<string, short> ManagedTypes = new(StringComparer.OrdinalIgnoreCase)
     {
-        ["bigint"] = 0, ["bit"] = 2, ["char"] = 3, ["datetime"] = 4, ["decimal"] = 5, ["float"] = 6, ["int"] = 8,
-        ["nchar"] = 10, ["ntext"] = 11, ["nvarchar"] = 12, ["real"] = 13, ["uniqueidentifier"] = 14, ["smallint"] = 16,
-        ["text"] = 18, ["tinyint"] = 20, ["varchar"] = 22,
+        ["bigint"] = 0, ["char"] = 3, ["int"] = 8, ["nchar"] = 10, ["nvarchar"] = 12, ["smallint"] = 16, ["varchar"] = 22,
     };
 
     private readonly SqliteConnection db = new("Data Source=:memory:");
@@ -72,11 +70,10 @@ public class Engine
             results.Add(new StatementResult(null, 0));
             return results;
         }
-        Match condition = Regex.Match(sql, @"^IF\s+(?<not>NOT\s+)?EXISTS\s*\((?<query>.*)\)\s*BEGIN\b(?<then>.*)\bEND;?$", Options);
+        Match condition = Regex.Match(sql, @"^IF\s+EXISTS\s*\((?<query>.*)\)\s*BEGIN\b(?<then>.*)\bEND;?$", Options);
         if (condition.Success)
         {
-            bool exists = Query(condition.Groups["query"].Value, new()).Rows.Count > 0;
-            if (exists != condition.Groups["not"].Success) results.AddRange(ExecuteBatch(condition.Groups["then"].Value));
+            if (Query(condition.Groups["query"].Value, new()).Rows.Count > 0) results.AddRange(ExecuteBatch(condition.Groups["then"].Value));
             return results;
         }
         return ExecuteStatements(sql, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase));
@@ -274,15 +271,12 @@ public class Engine
         if (type.Contains("char") || type.Contains("text") || type.Contains("clob")) return ColumnType.NVarChar;
         if (type.StartsWith("bigint")) return ColumnType.BigInt;
         if (type.StartsWith("smallint") || type.StartsWith("tinyint")) return ColumnType.SmallInt;
-        if (type.StartsWith("bit")) return ColumnType.Bit;
         if (type.StartsWith("int")) return ColumnType.Int;
-        if (type.StartsWith("float") || type.StartsWith("real") || type.StartsWith("decimal")) return ColumnType.Float;
         object value = values.FirstOrDefault(v => v is not DBNull);
         return value switch
         {
-            long l when values.All(v => v is DBNull || (v is long n && n >= int.MinValue && n <= int.MaxValue)) => ColumnType.Int,
+            long when values.All(v => v is DBNull || (v is long n && n >= int.MinValue && n <= int.MaxValue)) => ColumnType.Int,
             long => ColumnType.BigInt,
-            double => ColumnType.Float,
             _ => ColumnType.NVarChar,
         };
     }

@@ -39,7 +39,6 @@ internal class Session(Engine engine, NetworkStream stream)
                 case 0x10: Login(w, payload); break;
                 case 0x01: Batch(w, payload); break;
                 case 0x03: Rpc(w, payload); break;
-                case 0x06: Done(w, 0xFD, 0x20, 0, 0); break;
                 default: return;
             }
             await Send(((MemoryStream)w.BaseStream).ToArray());
@@ -185,16 +184,12 @@ internal class Session(Engine engine, NetworkStream stream)
         switch (type)
         {
             case 0x26: // INTN
-            case 0x68: // BITN
-            case 0x6D: // FLTN
             {
                 pos++;
                 int length = p[pos++];
                 int at = pos;
                 pos += length;
                 if (length == 0) return null;
-                if (type == 0x68) return p[at] != 0;
-                if (type == 0x6D) return length == 4 ? BitConverter.ToSingle(p, at) : BitConverter.ToDouble(p, at);
                 return length switch { 1 => p[at], 2 => BitConverter.ToInt16(p, at), 4 => BitConverter.ToInt32(p, at), _ => BitConverter.ToInt64(p, at) };
             }
             case 0xE7: // NVARCHAR
@@ -203,26 +198,12 @@ internal class Session(Engine engine, NetworkStream stream)
             case 0xAF: // BIGCHAR
             {
                 bool unicode = type == 0xE7 || type == 0xEF;
-                int maxLength = BitConverter.ToUInt16(p, pos);
                 pos += 2 + 5;
-                var data = new MemoryStream();
-                if (maxLength == 0xFFFF)
-                {
-                    ulong total = BitConverter.ToUInt64(p, pos);
-                    pos += 8;
-                    if (total == ulong.MaxValue) return null;
-                    for (int chunk; (chunk = BitConverter.ToInt32(p, pos)) > 0; pos += chunk) data.Write(p, pos += 4, chunk);
-                    pos += 4;
-                }
-                else
-                {
-                    int length = BitConverter.ToUInt16(p, pos);
-                    pos += 2;
-                    if (length == 0xFFFF) return null;
-                    data.Write(p, pos, length);
-                    pos += length;
-                }
-                return (unicode ? Encoding.Unicode : Encoding.Latin1).GetString(data.ToArray());
+                int length = BitConverter.ToUInt16(p, pos);
+                pos += 2;
+                if (length == 0xFFFF) return null;
+                pos += length;
+                return (unicode ? Encoding.Unicode : Encoding.Latin1).GetString(p, pos - length, length);
             }
             default:
                 throw new NotSupportedException($"Parameter type 0x{type:X2} is not supported.");
@@ -259,8 +240,6 @@ internal class Session(Engine engine, NetworkStream stream)
                 case ColumnType.Int: w.Write((byte)0x26); w.Write((byte)4); break;
                 case ColumnType.SmallInt: w.Write((byte)0x26); w.Write((byte)2); break;
                 case ColumnType.BigInt: w.Write((byte)0x26); w.Write((byte)8); break;
-                case ColumnType.Bit: w.Write((byte)0x68); w.Write((byte)1); break;
-                case ColumnType.Float: w.Write((byte)0x6D); w.Write((byte)8); break;
                 default: w.Write((byte)0xE7); w.Write((ushort)8000); w.Write(Collation); break;
             }
             WriteBVarChar(w, result.Names[i]);
@@ -281,14 +260,6 @@ internal class Session(Engine engine, NetworkStream stream)
                     byte[] bytes = Encoding.Unicode.GetBytes(text.Length > 4000 ? text[..4000] : text);
                     w.Write((ushort)bytes.Length);
                     w.Write(bytes);
-                    break;
-                case ColumnType.Bit:
-                    w.Write((byte)(value == null ? 0 : 1));
-                    if (value != null) w.Write((byte)(Convert.ToBoolean(value) ? 1 : 0));
-                    break;
-                case ColumnType.Float:
-                    w.Write((byte)(value == null ? 0 : 8));
-                    if (value != null) w.Write(Convert.ToDouble(value));
                     break;
                 default:
                     int size = types[i] == ColumnType.SmallInt ? 2 : types[i] == ColumnType.Int ? 4 : 8;
