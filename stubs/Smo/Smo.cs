@@ -55,10 +55,10 @@ namespace Microsoft.SqlServer.Management.Smo
             Query(prefix + "COLUMNS ORDER BY TABLE_SCHEMA, TABLE_NAME, ORDINAL_POSITION", r =>
             {
                 if (!byName.TryGetValue(r.GetString(0) + "." + r.GetString(1), out Table table)) return;
-                var column = new Column(r.GetString(2), new DataType(r.GetString(3), r.IsDBNull(4) ? 0 : System.Convert.ToInt32(r.GetValue(4))));
+                var column = new Column(r.GetString(2), new DataType(r.GetString(3), r.IsDBNull(4) ? 0 : System.Convert.ToInt32(r.GetValue(4)), r.IsDBNull(5) ? 0 : System.Convert.ToInt32(r.GetValue(5)), r.IsDBNull(6) ? 0 : System.Convert.ToInt32(r.GetValue(6))));
                 column.InPrimaryKey = keys.Contains(table.Schema + "." + table.Name + "." + column.Name);
                 table.Columns.Add(column);
-            }, "TABLE_SCHEMA, TABLE_NAME, COLUMN_NAME, DATA_TYPE, CHARACTER_MAXIMUM_LENGTH");
+            }, "TABLE_SCHEMA, TABLE_NAME, COLUMN_NAME, DATA_TYPE, CHARACTER_MAXIMUM_LENGTH, NUMERIC_PRECISION, NUMERIC_SCALE");
         }
 
         private void Query(string from, System.Action<SqlDataReader> row, string columns = "TABLE_SCHEMA, TABLE_NAME")
@@ -112,11 +112,15 @@ namespace Microsoft.SqlServer.Management.Smo
 
     public class DataType
     {
-        public DataType(string name, int maximumLength) { Name = name; MaximumLength = maximumLength; }
+        public DataType(string name, int maximumLength, int numericPrecision, int numericScale) { Name = name; MaximumLength = maximumLength; NumericPrecision = numericPrecision; NumericScale = numericScale; }
 
         public string Name { get; }
 
         /// <summary>The maximum length in characters.</summary>
         public int MaximumLength { get; }
+
+        public int NumericPrecision { get; }
+
+        public int NumericScale { get; }
     }
 }

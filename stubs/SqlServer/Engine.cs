@@ -29,7 +29,7 @@ public class Engine
 {
     private const RegexOptions Options = RegexOptions.IgnoreCase | RegexOptions.Singleline;
     private static readonly Regex StatementStart = new(@"^\s*(CREATE|INSERT|SELECT|UPDATE|DELETE|DECLARE|DROP|IF)\b", RegexOptions.IgnoreCase);
-    private static readonly Regex ProcedureParameter = new(@"@(\w+)\s+(\w+)(?:\s*\(\s*(\d+|max)\s*(?:,\s*\d+\s*)?\))?", RegexOptions.IgnoreCase);
+    private static readonly Regex ProcedureParameter = new(@"@(\w+)\s+(\w+)(?:\s*\(\s*(\d+|max)\s*(?:,\s*(\d+)\s*)?\))?", RegexOptions.IgnoreCase);
     private static readonly Dictionary<string, short> ManagedTypes = new(StringComparer.OrdinalIgnoreCase)
     {
         ["bigint"] = 0, ["char"] = 3, ["int"] = 8, ["nchar"] = 10, ["nvarchar"] = 12, ["smallint"] = 16, ["varchar"] = 22,
@@ -43,11 +43,11 @@ public class Engine
         Exec("ATTACH DATABASE ':memory:' AS INFORMATION_SCHEMA");
         const string name = "nvarchar(128) COLLATE NOCASE";
         Exec($"CREATE TABLE INFORMATION_SCHEMA.TABLES (TABLE_SCHEMA {name}, TABLE_NAME {name}, TABLE_TYPE {name})");
-        Exec($"CREATE TABLE INFORMATION_SCHEMA.COLUMNS (TABLE_SCHEMA {name}, TABLE_NAME {name}, COLUMN_NAME {name}, ORDINAL_POSITION int, DATA_TYPE {name}, CHARACTER_MAXIMUM_LENGTH int, IS_NULLABLE varchar(3))");
+        Exec($"CREATE TABLE INFORMATION_SCHEMA.COLUMNS (TABLE_SCHEMA {name}, TABLE_NAME {name}, COLUMN_NAME {name}, ORDINAL_POSITION int, DATA_TYPE {name}, CHARACTER_MAXIMUM_LENGTH int, NUMERIC_PRECISION int, NUMERIC_SCALE int, IS_NULLABLE varchar(3))");
         Exec($"CREATE TABLE INFORMATION_SCHEMA.TABLE_CONSTRAINTS (CONSTRAINT_SCHEMA {name}, CONSTRAINT_NAME {name}, TABLE_SCHEMA {name}, TABLE_NAME {name}, CONSTRAINT_TYPE varchar(11))");
         Exec($"CREATE TABLE INFORMATION_SCHEMA.KEY_COLUMN_USAGE (CONSTRAINT_SCHEMA {name}, CONSTRAINT_NAME {name}, TABLE_SCHEMA {name}, TABLE_NAME {name}, COLUMN_NAME {name}, ORDINAL_POSITION int)");
         Exec($"CREATE TABLE INFORMATION_SCHEMA.ROUTINES (ROUTINE_SCHEMA {name}, ROUTINE_NAME {name}, ROUTINE_TYPE varchar(9), ROUTINE_DEFINITION nvarchar(4000))");
-        Exec($"CREATE TABLE INFORMATION_SCHEMA.PARAMETERS (SPECIFIC_SCHEMA {name}, SPECIFIC_NAME {name}, ORDINAL_POSITION int, PARAMETER_NAME {name}, DATA_TYPE {name}, CHARACTER_MAXIMUM_LENGTH int)");
+        Exec($"CREATE TABLE INFORMATION_SCHEMA.PARAMETERS (SPECIFIC_SCHEMA {name}, SPECIFIC_NAME {name}, ORDINAL_POSITION int, PARAMETER_NAME {name}, DATA_TYPE {name}, CHARACTER_MAXIMUM_LENGTH int, NUMERIC_PRECISION int, NUMERIC_SCALE int)");
     }
 
     /// <summary>Runs a script: batches separated by lines that hold only GO.</summary>
@@ -134,9 +134,8 @@ public class Engine
         {
             variables["position"] = ++position;
             variables["parameter"] = "@" + parameter.Groups[1].Value;
-            variables["type"] = parameter.Groups[2].Value.ToLowerInvariant();
-            variables["length"] = int.TryParse(parameter.Groups[3].Value, out int length) ? length : parameter.Groups[3].Success ? -1 : null;
-            Run("INSERT INTO INFORMATION_SCHEMA.PARAMETERS VALUES (@schema, @name, @position, @parameter, @type, @length)", variables);
+            SetType(variables, parameter.Groups[2].Value.ToLowerInvariant(), parameter.Groups[3], parameter.Groups[4]);
+            Run("INSERT INTO INFORMATION_SCHEMA.PARAMETERS VALUES (@schema, @name, @position, @parameter, @type, @length, @precision, @scale)", variables);
         }
     }
 
@@ -207,6 +206,7 @@ public class Engine
         {
             sql = Regex.Replace(sql, @"\bint\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)(\s+NOT\s+NULL)?\s+PRIMARY\s+KEY", "INTEGER PRIMARY KEY AUTOINCREMENT", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\b(n?(?:var)?char\s*\(\s*\d+\s*\))", "$1 COLLATE NOCASE", RegexOptions.IgnoreCase);
+            sql = Regex.Replace(sql, @"\(\s*max\s*\)", "(-1)", RegexOptions.IgnoreCase); // SQLite takes only numbers; the catalog reads -1 as max
         }
         if (sql.Contains("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase)) RefreshCatalog();
         return sql;
@@ -302,13 +302,12 @@ public class Engine
                 bool hasKey = false;
                 while (reader.Read())
                 {
-                    Match type = Regex.Match(reader.GetString(2), @"^(\w+)\s*(?:\(\s*(\d+|max)\s*(?:,\s*\d+\s*)?\))?");
+                    Match type = Regex.Match(reader.GetString(2), @"^(\w+)\s*(?:\(\s*(-?\d+|max)\s*(?:,\s*(\d+)\s*)?\))?");
                     values["position"] = reader.GetInt32(0) + 1;
                     values["column"] = reader.GetString(1);
-                    values["type"] = type.Groups[1].Value.ToLowerInvariant() == "integer" ? "int" : type.Groups[1].Value.ToLowerInvariant();
-                    values["length"] = int.TryParse(type.Groups[2].Value, out int length) ? length : type.Groups[2].Success ? -1 : null;
+                    SetType(values, type.Groups[1].Value.ToLowerInvariant() == "integer" ? "int" : type.Groups[1].Value.ToLowerInvariant(), type.Groups[2], type.Groups[3]);
                     values["nullable"] = reader.GetInt32(3) == 0 && reader.GetInt32(4) == 0 ? "YES" : "NO";
-                    Exec("INSERT INTO INFORMATION_SCHEMA.COLUMNS VALUES (@schema, @table, @column, @position, @type, @length, @nullable)", values);
+                    Exec("INSERT INTO INFORMATION_SCHEMA.COLUMNS VALUES (@schema, @table, @column, @position, @type, @length, @precision, @scale, @nullable)", values);
                     if (reader.GetInt32(4) > 0)
                     {
                         hasKey = true;
@@ -319,6 +318,16 @@ public class Engine
                 if (hasKey) Exec("INSERT INTO INFORMATION_SCHEMA.TABLE_CONSTRAINTS VALUES (@schema, @key, @schema, @table, 'PRIMARY KEY')", values);
             }
         }
+    }
+
+    /// <summary>A declared type as the catalog keeps it: a length (-1 for max), or the precision and scale of decimal and numeric.</summary>
+    private static void SetType(Dictionary<string, object> values, string type, Group size, Group scale)
+    {
+        bool numeric = type is "decimal" or "numeric";
+        values["type"] = type;
+        values["length"] = numeric ? null : int.TryParse(size.Value, out int length) ? length : size.Success ? -1 : null;
+        values["precision"] = numeric ? int.TryParse(size.Value, out int precision) ? precision : 18 : null;
+        values["scale"] = numeric ? int.TryParse(scale.Value, out int digits) ? digits : 0 : null;
     }
 
     private void Exec(string sql, Dictionary<string, object> values = null)

@@ -39,23 +39,36 @@ namespace CashStar.DataAccess
 
                 }
 
+                if (fieldCollection == null)
+                {
+                    throw new ArgumentException(string.Format("Table [{0}].[{1}] was not found in database {2}.", schema, tableName, databaseName));
+                }
+
                 var keyFields = fieldCollection.Cast<Column>().Where(fld => fld.InPrimaryKey);
-                var filterFields = fieldCollection.Cast<Column>().Where(fld => fld.InPrimaryKey == false && fld.IsFullTextIndexed == false && fld.IsSparse == false && fld.DataType.Name != "uniqueidentifier");
+                var filterFields = fieldCollection.Cast<Column>().Where(fld => fld.InPrimaryKey == false && fld.IsFullTextIndexed == false && fld.IsSparse == false && fld.DataType.Name != "uniqueidentifier" && fld.DataType.Name != "text" && fld.DataType.Name != "ntext");
                 string keyFieldName = string.Empty;
                 string keyFieldWhereClause = string.Empty;
                 string keyFieldDeclaration = string.Empty;
 
                 if (keyFields != null && keyFields.Count() > 0)
                 {
-                    keyFieldWhereClause = string.Format("{0} = @{0}", keyFields.First().Name);
+                    keyFieldWhereClause = string.Join(" AND ", keyFields.Select(fld => string.Format("{0} = @{0}", fld.Name)));
 
-                    if (keyFields.First().DataType.Name.Contains("char"))
+                    foreach (Column keyField in keyFields)
                     {
-                        keyFieldDeclaration = string.Format("@{0} {1}({2})", keyFields.First().Name, keyFields.First().DataType.Name, keyFields.First().DataType.MaximumLength);
-                    }
-                    else
-                    {
-                        keyFieldDeclaration = string.Format("@{0} {1}", keyFields.First().Name, keyFields.First().DataType.Name);
+                        if (!string.IsNullOrEmpty(keyFieldDeclaration))
+                        {
+                            keyFieldDeclaration += ", ";
+                        }
+
+                        if (keyField.DataType.Name.Contains("char"))
+                        {
+                            keyFieldDeclaration += string.Format("@{0} {1}({2})", keyField.Name, keyField.DataType.Name, MaximumLength(keyField.DataType));
+                        }
+                        else
+                        {
+                            keyFieldDeclaration += string.Format("@{0} {1}", keyField.Name, TypeName(keyField.DataType));
+                        }
                     }
 
                     CreateGetStoredProcedure(conn, schema, tableName, version, keyFields.First().Name, keyFieldDeclaration, keyFieldWhereClause, fieldCollection);
@@ -65,7 +78,7 @@ namespace CashStar.DataAccess
                 {
                     CreateDeleteProcedure(conn, schema, tableName, version, keyFieldDeclaration, keyFieldWhereClause);
                 }
-                CreateInsertStoredProcedure(conn, schema, tableName, version, keyFields.First().Name, fieldCollection);
+                CreateInsertStoredProcedure(conn, schema, tableName, version, keyFields.Select(fld => fld.Name).FirstOrDefault(), fieldCollection);
                 CreateUpdateStoredProcedure(conn, schema, tableName, version, keyFieldDeclaration, keyFieldWhereClause, fieldCollection);
             }
             finally
@@ -102,6 +115,7 @@ namespace CashStar.DataAccess
 
                 cmd = new SqlCommand(sb.ToString(), conn);
                 cmd.ExecuteNonQuery();
+                cmd.Dispose();
 
                 sb = new StringBuilder();
                 sb.Append("CREATE PROCEDURE [");
@@ -153,6 +167,7 @@ namespace CashStar.DataAccess
 
                 cmd = new SqlCommand(sb.ToString(), conn);
                 cmd.ExecuteNonQuery();
+                cmd.Dispose();
 
                 sb = new StringBuilder();
                 sb.Append("CREATE PROCEDURE [");
@@ -216,6 +231,7 @@ namespace CashStar.DataAccess
 
                 cmd = new SqlCommand(sb.ToString(), conn);
                 cmd.ExecuteNonQuery();
+                cmd.Dispose();
 
                 if (fields.Count > 0)
                 {
@@ -237,14 +253,14 @@ namespace CashStar.DataAccess
                             sb.Append(" ");
                             if (fields[i].DataType.Name.Contains("char"))
                             {
-                                sb.Append(string.Format("{0}({1})", fields[i].DataType.Name, fields[i].DataType.MaximumLength));
+                                sb.Append(string.Format("{0}({1})", fields[i].DataType.Name, MaximumLength(fields[i].DataType)));
                             }
                             else
                             {
-                                sb.Append(fields[i].DataType.Name);
+                                sb.Append(TypeName(fields[i].DataType));
                             }
 
-                            if (i < fields.Count - 1)
+                            if (fields.Cast<Column>().Skip(i + 1).Any(fld => !fld.InPrimaryKey))
                             {
                                 sb.Append(", ");
                             }
@@ -257,11 +273,11 @@ namespace CashStar.DataAccess
                             secondPartSb.Append(" ");
                             if (fields[i].DataType.Name.Contains("char"))
                             {
-                                secondPartSb.Append(string.Format("{0}({1})", fields[i].DataType.Name, fields[i].DataType.MaximumLength));
+                                secondPartSb.Append(string.Format("{0}({1})", fields[i].DataType.Name, MaximumLength(fields[i].DataType)));
                             }
                             else
                             {
-                                secondPartSb.Append(fields[i].DataType.Name);
+                                secondPartSb.Append(TypeName(fields[i].DataType));
                             }
                         }
                     }
@@ -283,7 +299,7 @@ namespace CashStar.DataAccess
                             sb.Append(fields[i].Name);
                             sb.Append("]");
 
-                            if (i < fields.Count - 1)
+                            if (fields.Cast<Column>().Skip(i + 1).Any(fld => !fld.InPrimaryKey))
                             {
                                 sb.Append(", ");
                             }
@@ -298,7 +314,7 @@ namespace CashStar.DataAccess
                             sb.Append("@");
                             sb.Append(fields[i].Name);
 
-                            if (i < fields.Count - 1)
+                            if (fields.Cast<Column>().Skip(i + 1).Any(fld => !fld.InPrimaryKey))
                             {
                                 sb.Append(", ");
                             }
@@ -306,18 +322,21 @@ namespace CashStar.DataAccess
                     }
 
                     sb.Append(") ");
-                    sb.Append("\r\nselect @");
-                    sb.Append(keyFieldName);
-                    sb.Append(" = SCOPE_IDENTITY()\r\n");
+                    if (!string.IsNullOrEmpty(keyFieldName))
+                    {
+                        sb.Append("\r\nselect @");
+                        sb.Append(keyFieldName);
+                        sb.Append(" = SCOPE_IDENTITY()\r\n");
 
-                    sb.Append("SELECT * FROM [");
-                    sb.Append(schema);
-                    sb.Append("].[");
-                    sb.Append(tableName);
-                    sb.Append("]\r\nWHERE ");
-                    sb.Append(keyFieldName);
-                    sb.Append(" = @");
-                    sb.Append(keyFieldName);
+                        sb.Append("SELECT * FROM [");
+                        sb.Append(schema);
+                        sb.Append("].[");
+                        sb.Append(tableName);
+                        sb.Append("]\r\nWHERE ");
+                        sb.Append(keyFieldName);
+                        sb.Append(" = @");
+                        sb.Append(keyFieldName);
+                    }
 
                     cmd = new SqlCommand(sb.ToString(), conn);
                     cmd.ExecuteNonQuery();
@@ -367,11 +386,11 @@ namespace CashStar.DataAccess
 
                         if (column.DataType.Name.Contains("char") || column.DataType.Name.Contains("text"))
                         {
-                            filterDeclaration += string.Format("@{0} {1}({2})", column.Name, column.DataType.Name, column.DataType.MaximumLength);
+                            filterDeclaration += string.Format("@{0} {1}({2})", column.Name, column.DataType.Name, MaximumLength(column.DataType));
                         }
                         else
                         {
-                            filterDeclaration += string.Format("@{0} {1}", column.Name, column.DataType.Name);
+                            filterDeclaration += string.Format("@{0} {1}", column.Name, TypeName(column.DataType));
                         }
                     }
                 }
@@ -391,6 +410,7 @@ namespace CashStar.DataAccess
 
                 cmd = new SqlCommand(sb.ToString(), conn);
                 cmd.ExecuteNonQuery();
+                cmd.Dispose();
 
                 sb = new StringBuilder();
                 sb.Append("CREATE PROCEDURE [");
@@ -464,6 +484,7 @@ namespace CashStar.DataAccess
 
                 cmd = new SqlCommand(sb.ToString(), conn);
                 cmd.ExecuteNonQuery();
+                cmd.Dispose();
 
                 if (fields.Count > 0 && !string.IsNullOrEmpty(keyFieldWhereClause))
                 {
@@ -480,11 +501,11 @@ namespace CashStar.DataAccess
                         sb.Append(" ");
                         if (fields[i].DataType.Name.Contains("char"))
                         {
-                            sb.Append(string.Format("{0}({1})", fields[i].DataType.Name, fields[i].DataType.MaximumLength));
+                            sb.Append(string.Format("{0}({1})", fields[i].DataType.Name, MaximumLength(fields[i].DataType)));
                         }
                         else
                         {
-                            sb.Append(fields[i].DataType.Name);
+                            sb.Append(TypeName(fields[i].DataType));
                         }
 
                         if (i < fields.Count - 1)
@@ -508,7 +529,7 @@ namespace CashStar.DataAccess
                             sb.Append("]=@");
                             sb.Append(fields[i].Name);
 
-                            if (i < fields.Count - 1)
+                            if (fields.Cast<Column>().Skip(i + 1).Any(fld => !fld.InPrimaryKey))
                             {
                                 sb.Append(", ");
                             }
@@ -530,6 +551,22 @@ namespace CashStar.DataAccess
                     cmd.Dispose();
                 }
             }
+        }
+
+        /// <summary>
+        /// The length of a char type: max where SMO reports -1.
+        /// </summary>
+        private static string MaximumLength(DataType dataType)
+        {
+            return dataType.MaximumLength == -1 ? "max" : dataType.MaximumLength.ToString();
+        }
+
+        /// <summary>
+        /// The name of a type, with the precision and scale of decimal and numeric.
+        /// </summary>
+        private static string TypeName(DataType dataType)
+        {
+            return (dataType.Name == "decimal" || dataType.Name == "numeric") ? string.Format("{0}({1}, {2})", dataType.Name, dataType.NumericPrecision, dataType.NumericScale) : dataType.Name;
         }
     }
 }

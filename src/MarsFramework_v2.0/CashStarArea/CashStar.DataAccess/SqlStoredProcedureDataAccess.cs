@@ -85,7 +85,7 @@ namespace CashStar.DataAccess
                     {
                         PropertyInfo propertyInfo = type.GetProperty(reader.GetName(i));
 
-                        if (!reader.IsDBNull(i))
+                        if (!reader.IsDBNull(i) && propertyInfo != null)
                         {
                             propertyInfo.SetValue(item, reader.GetValue(i), null);
                         }
@@ -170,7 +170,7 @@ namespace CashStar.DataAccess
                     {
                         PropertyInfo propertyInfo = type.GetProperty(reader.GetName(i));
 
-                        if (!reader.IsDBNull(i))
+                        if (!reader.IsDBNull(i) && propertyInfo != null)
                         {
                             propertyInfo.SetValue(item, reader.GetValue(i), null);
                         }
@@ -299,12 +299,15 @@ namespace CashStar.DataAccess
                 }
 
                 Type type = typeof(T);
+                // The properties that have not changed keep their stored values.
+                PropertyInfo keyProperty = type.GetProperty("Id");
+                T storedItem = (modifiedPropertyNames != null && keyProperty != null) ? this.Get(Convert.ToInt64(keyProperty.GetValue(updatedItem, null))) : null;
 
                 foreach (PropertyInfo propertyInfo in type.GetProperties())
                 {
                     if (cmd.Parameters.Contains("@" + propertyInfo.Name))
                     {
-                        object value = propertyInfo.GetValue(updatedItem, null);
+                        object value = propertyInfo.GetValue((storedItem != null && Array.IndexOf(modifiedPropertyNames, propertyInfo.Name) < 0) ? storedItem : updatedItem, null);
 
                         if (value != null)
                         {
