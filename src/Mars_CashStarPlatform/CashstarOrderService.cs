@@ -402,6 +402,7 @@ namespace CashStar
             try
             {
                 marsEvent = iEvent;
+                SubmitOrdersResponseHelper.Initialize(searchOptions);
                 string methodIdentifier = appData.GetAttributeValueByCd("MethodId");
                 string dummyVal = appData.GetAttributeValueByCd("UseDummyValue");
                 messageTypeId = Convert.ToInt16(appData.GetAttributeValueByCd("MessageTypeId") ?? "0");
@@ -493,9 +494,9 @@ namespace CashStar
             Entity.error orderError = null;
             try
             {
-                this.getAuthenticationDetails(request, ref username, ref password);
                 this.InitializeProviderEvent(marsEvent, "SubmitOrders");
-                EndpointUrl += "order/";
+                this.getAuthenticationDetails(request, ref username, ref password);
+                EndpointUrl = ConfigurationManager.AppSettings["EndPointUrl"] + "order/";
                 MarsHelper.MakeLogEntry("Sending SubmitOrders request to Cashstar", providerEvent, AppDomain.CurrentDomain.FriendlyName, maskSensitiveInfo(requeststring), Severity.Debug);
                 strResponseStreamData = this.CallCashstar(requeststring, username, password);
                 MarsHelper.MakeLogEntry("Received SubmitOrders response from Cashstar", providerEvent, AppDomain.CurrentDomain.FriendlyName, maskSensitiveInfo(strResponseStreamData), Severity.Debug);
@@ -617,9 +618,9 @@ namespace CashStar
             
             try
             {
-                this.getAuthenticationDetails(request, ref username, ref password);
                 this.InitializeProviderEvent(marsEvent, "ImportGiftCardSubmitOrders");
-                EndpointUrl = EndpointUrl + "merchant/" + merchantCode + "/import/";
+                this.getAuthenticationDetails(request, ref username, ref password);
+                EndpointUrl = ConfigurationManager.AppSettings["EndPointUrl"] + "merchant/" + merchantCode + "/import/";
                 MarsHelper.MakeLogEntry("Sending Import Gift Card SubmitOrders request to Cashstar", providerEvent, AppDomain.CurrentDomain.FriendlyName, maskSensitiveInfo(requeststring), Severity.Debug);
                 strResponseStreamData = this.CallCashstar( requeststring,  username,  password);
                 MarsHelper.MakeLogEntry("Received Import Gift Card SubmitOrders response from Cashstar", providerEvent, AppDomain.CurrentDomain.FriendlyName, maskSensitiveInfo(strResponseStreamData), Severity.Debug);
@@ -714,7 +715,7 @@ namespace CashStar
 
                 string requestString = string.Empty;
 
-                if (methodIdentifier == "Import")
+                if (methodIdentifier.ToUpper() == conMethodImportValue)
                 {
                     requestString = BuildCashStarImportGiftCardOrderRequest(request, dummyVal);
 
@@ -1030,8 +1031,8 @@ namespace CashStar
                 Collection<Obvifen.MMS.Entities.Common.NameValueParameter> itemCustomizations = request.orderEntryRequests[0].inventoryOrderItems[0].itemCustomizations;
                 if (itemCustomizations != null && itemCustomizations.Count > 0)
                 {
-                    string brand = itemCustomizations.FirstOrDefault(p => p.parameterName.Equals("Brand")).parameterValue;
-                    if (!(CheckIsBrandValid(brand, out merchantCode)))
+                    string brand = itemCustomizations.FirstOrDefault(p => p.parameterName.Equals("Brand"))?.parameterValue;
+                    if (string.IsNullOrEmpty(brand) || !(CheckIsBrandValid(brand, out merchantCode)))
                     {
                         SubmitOrdersResponseHelper.AppendError(MarsFramework.ErrorFields.UNKNOWN_BRAND, new Dictionary<string, string> { { "BrandName", brand + " in MARS" } });
                         isValid = false;
@@ -1046,6 +1047,7 @@ namespace CashStar
             #endregion
             if (methodIdentifier.ToUpper() == conMethodImportValue && request.orderEntryRequests[0].inventoryOrderItems[0].quantity != "1")
             {
+                SubmitOrdersResponseHelper.AppendError(MarsFramework.ErrorFields.INVALID_REQUEST, null);
                 isValid = false;
             }
             return SubmitOrdersResponseHelper.Response;
@@ -1126,7 +1128,7 @@ namespace CashStar
             try
             {
                 brandKeyName = request.orderEntryRequests.AsEnumerable()
-                                .SelectMany(re => re.orderCustomizations)
+                                .SelectMany(re => re.orderCustomizations ?? new Collection<Obvifen.MMS.Entities.Common.NameValueParameter>())
                                 .Where(res => res.parameterName.ToUpper() == "EGIFT_CUSTSVC_TEMPLATE")
                                 .Select(res => res.parameterValue)
                                 .FirstOrDefault();
@@ -1296,8 +1298,8 @@ namespace CashStar
             {
                 if (languageCode.Length > 0)
                 {
-                     languageCode = System.Text.RegularExpressions.Regex.Replace(languageCode, @"[^0-9a-zA-Z]+", "");
-                    switch (languageCode.ToUpper().Trim())
+                     string languageName = System.Text.RegularExpressions.Regex.Replace(languageCode, @"[^0-9a-zA-Z]+", "");
+                    switch (languageName.ToUpper().Trim())
                 {
 
                     case ("ENGLISH"):

@@ -1,6 +1,7 @@
 // CashStar API stand-in (the CashStar API is an outside server): an HTTP server on 127.0.0.1 at the port it
 // is given, knowing the accounts (API key and password, basic auth) and merchant codes it is started with.
-// It issues orders and cards for POST <base>order/ and imports cards for POST <base>merchant/<code>/import/.
+// It issues orders and cards for POST <base>order/ and imports cards for POST <base>merchant/<code>/import/,
+// where <base> is one path segment, such as /v2/.
 // Usage: CashStarApiStandIn <port> <apikey:password>[,...] <merchant code>[,...]
 using System.Globalization;
 using System.Net;
@@ -48,7 +49,8 @@ while (true)
     string path = request.Url.AbsolutePath;
     if (request.HttpMethod != "POST") return Error(4004, "Not found.");
     XElement body = XDocument.Load(request.InputStream).Root;
-    if (path.EndsWith("/order/") && body.Name == "order")
+    string[] parts = path.Trim('/').Split('/');
+    if (parts.Length == 2 && parts[1] == "order" && body.Name == "order")
     {
         var cards = body.Elements("egc").ToList();
         if (cards.Count == 0) return Error(4000, "An order needs at least one egc.");
@@ -62,8 +64,7 @@ while (true)
         foreach (XElement card in cards) order.Add(Card(card, Digits(16)));
         return (201, order);
     }
-    string[] parts = path.Trim('/').Split('/');
-    if (parts.Length >= 3 && parts[^1] == "import" && parts[^3] == "merchant" && body.Name == "egc")
+    if (parts.Length == 4 && parts[3] == "import" && parts[1] == "merchant" && body.Name == "egc")
     {
         if (!merchants.Contains(parts[^2])) return Error(4003, $"Unknown merchant code '{parts[^2]}'.");
         if (!(Balance(body) > 0)) return Error(4000, "initial_balance must be above zero.");

@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Linq;
 using CashStar.DataAccess;
+using CashStar.Utilities;
 using Obvifen.MMS.Entities.Common;
 using Obvifen.MMS.Entities.Order;
 using Xunit;
@@ -24,7 +25,14 @@ namespace CashStar.Tests
         [Fact]
         public void OrderOfTwoCards()
         {
-            SubmitOrdersSearchResult result = new CashStarOrderService().SubmitOrders(Call(Order("Sample Books", 2), "MethodId=Order", "MessageTypeId=1"));
+            // One instance for a refused request and then two orders: neither the refusal nor the first call's endpoint stays behind.
+            var service = new CashStarOrderService();
+            Assert.Equal(10006, service.SubmitOrders(Call(Order("No Such Brand", 1), "MethodId=Order")).status.StatusCode);
+            var withoutOrderCustomizations = Order("Sample Books", 1);
+            withoutOrderCustomizations.orderEntryRequests[0].orderCustomizations = null;
+            Assert.Equal(0, service.SubmitOrders(Call(withoutOrderCustomizations, "MethodId=Order")).status.StatusCode);
+
+            SubmitOrdersSearchResult result = service.SubmitOrders(Call(Order("Sample Books", 2), "MethodId=Order", "MessageTypeId=1"));
 
             Assert.Equal(0, result.status.StatusCode);
             Assert.Equal("Success", result.status.StatusMessage);
@@ -40,7 +48,10 @@ namespace CashStar.Tests
         {
             var request = Order("Sample Books", 1, "PrimaryId=6006491234567890", "SecondaryId=1234", "AccessCode=98765");
 
-            SubmitOrdersSearchResult result = new CashStarOrderService().SubmitOrders(Call(request, "MethodId=Import"));
+            var service = new CashStarOrderService();
+            Assert.Equal(0, service.SubmitOrders(Call(Order("Sample Books", 1, "PrimaryId=6006490000000001"), "MethodId=Import")).status.StatusCode);
+
+            SubmitOrdersSearchResult result = service.SubmitOrders(Call(request, "MethodId=Import"));
 
             Assert.Equal(0, result.status.StatusCode);
             Assert.Equal("234567890", Custom(result, "PrimaryId"));
@@ -58,6 +69,15 @@ namespace CashStar.Tests
             status = new CashStarOrderService().SubmitOrders(Call(Order("No Such Brand", 1), "MethodId=Order")).status;
             Assert.Equal(10006, status.StatusCode);
             Assert.StartsWith("The Brand Name supplied", status.StatusMessage);
+
+            // An import is of one card.
+            status = new CashStarOrderService().SubmitOrders(Call(Order("Sample Books", 2, "PrimaryId=6006491234567890"), "MethodId=Import")).status;
+            Assert.Equal(10000, status.StatusCode);
+
+            // A message without code and parts is the status message itself.
+            var helper = new SubmitOrdersResponseHelper();
+            helper.AppendError("The brand list is empty.", null);
+            Assert.Equal("The brand list is empty.", helper.Response.status.StatusMessage);
 
             // A CashStar account row whose SecurityToken ("not-the-password", encrypted) is not the account's password.
             var brands = new SqlStoredProcedureDataAccess<Entity.Brand>();

@@ -42,7 +42,7 @@ namespace CashStar.Utilities
             {
                 this.Response.status.StatusCode = (Int32.TryParse(pipedErrMsg[0], out errStatusCode)) ? errStatusCode : 0;
 
-                message = pipedErrMsg[1];
+                message = (pipedErrMsg.Length > 1) ? pipedErrMsg[1] : errorMessage;
 
                 // replace the tokens
                 if (parameters != null)
@@ -55,7 +55,7 @@ namespace CashStar.Utilities
 
                 this.Response.status.DetailedMessage = new Collection<string>();
                 this.Response.status.DetailedMessage.Add(message);
-                this.Response.status.StatusMessage = pipedErrMsg[2];
+                this.Response.status.StatusMessage = (pipedErrMsg.Length > 2) ? pipedErrMsg[2] : message;
             }
         }
     }
