@@ -107,8 +107,8 @@ namespace CashStar.Tests
             // No key, and types whose declarations take no length, max, or a precision and scale.
             Database.CreateTable("Note", "Body nvarchar(max) NULL, Amount decimal(9,2) NULL, Remark ntext NULL");
             var parameters = Database.Execute("SELECT PARAMETER_NAME, DATA_TYPE, CHARACTER_MAXIMUM_LENGTH, NUMERIC_PRECISION, NUMERIC_SCALE FROM INFORMATION_SCHEMA.PARAMETERS WHERE SPECIFIC_SCHEMA = 'Config' AND SPECIFIC_NAME = 'InsertNote_v1' ORDER BY ORDINAL_POSITION")
-                .Select(r => string.Join(" ", r)).ToList();
-            Assert.Equal(new[] { "@Body nvarchar -1  ", "@Amount decimal  9 2", "@Remark ntext   " }, parameters);
+                .Select(r => string.Join(" ", r.Where(v => !(v is DBNull)))).ToList();
+            Assert.Equal(new[] { "@Body nvarchar -1", "@Amount decimal 9 2", "@Remark ntext" }, parameters);
             // ntext cannot be compared, so it is no filter of the list procedure.
             Assert.Equal(new object[] { "@Body", "@Amount" }, Database.Execute("SELECT PARAMETER_NAME FROM INFORMATION_SCHEMA.PARAMETERS WHERE SPECIFIC_SCHEMA = 'Config' AND SPECIFIC_NAME = 'GetNote_v1' ORDER BY ORDINAL_POSITION").Select(r => r[0]));
 
