@@ -14,7 +14,7 @@ wait_for() { # $1: port
 }
 bash stubs/cert.sh mars-cashstar-client
 dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll 14330 \
-  src/MarsFramework_v2.0/CashStarArea/CashStar.DataAccess/Config.sql stubs/SqlServer/seed.sql \
+  src/CashStar.DataAccess/Config.sql stubs/SqlServer/seed.sql \
   > "$logs/sqlserver-standin.log" 2>&1 &
 echo $! > stubs/.pids
 # The CashStar account (API key:password) of the brand row CashStarAPIDefault, and the merchant codes.
