@@ -21,7 +21,6 @@ namespace CashStar.DataAccess
         public void CreateStoredProcedures(string databaseName, string tableName, string schema, short version)
         {
             SqlConnection conn = null;
-            SqlCommand cmd = null;
             try
             {
                 conn = new SqlConnection(ConnectionString);
@@ -46,7 +45,6 @@ namespace CashStar.DataAccess
 
                 var keyFields = fieldCollection.Cast<Column>().Where(fld => fld.InPrimaryKey);
                 var filterFields = fieldCollection.Cast<Column>().Where(fld => fld.InPrimaryKey == false && fld.IsFullTextIndexed == false && fld.IsSparse == false && fld.DataType.Name != "uniqueidentifier" && fld.DataType.Name != "text" && fld.DataType.Name != "ntext");
-                string keyFieldName = string.Empty;
                 string keyFieldWhereClause = string.Empty;
                 string keyFieldDeclaration = string.Empty;
 
@@ -83,10 +81,6 @@ namespace CashStar.DataAccess
             }
             finally
             {
-                if (cmd != null)
-                {
-                    cmd.Dispose();
-                }
                 if (conn != null)
                 {
                     conn.Dispose();
@@ -357,14 +351,12 @@ namespace CashStar.DataAccess
             SqlCommand cmd = null;
             try
             {
-                string filterVars = string.Empty;
                 string filterStatement = string.Empty;
                 string filterDeclaration = string.Empty;
                 if (filterFields != null && filterFields.Count > 0)
                 {
                     foreach (var column in filterFields)
                     {
-                        filterVars += column.Name;
                         if (!string.IsNullOrEmpty(filterStatement))
                         {
                             filterStatement += " AND ";

@@ -113,10 +113,6 @@ namespace CashStar.DataAccess
 
         public T Insert(T newItem)
         {
-            T item;
-
-            item = newItem;
-
             SqlConnection conn = null;
             SqlCommand cmd = null;
             SqlDataReader reader = null;
@@ -172,7 +168,7 @@ namespace CashStar.DataAccess
 
                         if (!reader.IsDBNull(i) && propertyInfo != null)
                         {
-                            propertyInfo.SetValue(item, reader.GetValue(i), null);
+                            propertyInfo.SetValue(newItem, reader.GetValue(i), null);
                         }
                     }
                 }
@@ -193,7 +189,7 @@ namespace CashStar.DataAccess
                 }
             }
 
-            return item;
+            return newItem;
         }
 
         public Collection<T> List(Dictionary<string, object> filters)
@@ -214,7 +210,6 @@ namespace CashStar.DataAccess
                 cmd.CommandType = CommandType.StoredProcedure;
 
                 SqlCommandBuilder.DeriveParameters(cmd);
-                string filterClause = string.Empty;
 
                 foreach (SqlParameter parameter in cmd.Parameters)
                 {

@@ -29,7 +29,7 @@ namespace CashStar.Service
                 // Timeout 30 seconds if not defined in config file.
                 if (System.Configuration.ConfigurationManager.AppSettings["CashStarTimeOut"] != null)
                 {
-                    cashStarTimeOut = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["CashStarTimeOut"].ToString());
+                    cashStarTimeOut = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["CashStarTimeOut"]);
                 }
 
                 string certificateFriendlyName = System.Configuration.ConfigurationManager.AppSettings["CertSubjectName"];

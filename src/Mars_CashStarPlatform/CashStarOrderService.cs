@@ -32,12 +32,10 @@ namespace CashStar
     public class CashStarOrderService : MarshalByRefObject, IOrderImpl, IDisposable
     {
         #region Class Variables
-        private string EndpointUrl = ConfigurationManager.AppSettings["EndPointUrl"] != null ? ConfigurationManager.AppSettings["EndPointUrl"].ToString() : null;
+        private string EndpointUrl = ConfigurationManager.AppSettings["EndPointUrl"];
         string strResponseStreamData = string.Empty;
         string username;
         string password;
-        string methodIdentifier = "order";
-        string methodName = "SubmitOrders";
         string merchantCode = string.Empty;
         IEvent marsEvent;
         IEvent providerEvent;
@@ -768,7 +766,6 @@ namespace CashStar
                     && submitOrdersSearchOptions.orderEntryRequests.Count > 0)
                 {
                     var shipToInfoObject = submitOrdersSearchOptions.orderEntryRequests[0].shipToInfo;
-                    var orderEntryOrderReferences = submitOrdersSearchOptions.orderEntryRequests[0].orderEntryOrderReferences;
                     var itemCustomizations = submitOrdersSearchOptions.orderEntryRequests[0].inventoryOrderItems[0].itemCustomizations;
                     var orderCustomizations = submitOrdersSearchOptions.orderEntryRequests[0].orderCustomizations;
                     string mTransId = itemCustomizations.FirstOrDefault(p => p.parameterName.Equals("ObvifenTransactionId")) != null ?
@@ -882,7 +879,6 @@ namespace CashStar
                     && submitOrdersSearchOptions.orderEntryRequests.Count > 0)
                 {
                     var shipToInfoObject = submitOrdersSearchOptions.orderEntryRequests[0].shipToInfo;
-                    var orderEntryOrderReferences = submitOrdersSearchOptions.orderEntryRequests[0].orderEntryOrderReferences;
                     var itemCustomizations = submitOrdersSearchOptions.orderEntryRequests[0].inventoryOrderItems[0].itemCustomizations;
                     var orderCustomizations = submitOrdersSearchOptions.orderEntryRequests[0].orderCustomizations;
                     string mTransId = itemCustomizations.FirstOrDefault(p => p.parameterName.Equals("ObvifenTransactionId")) != null ?
@@ -1180,7 +1176,6 @@ namespace CashStar
                 Dictionary<string, object> filterParams = new Dictionary<string, object>();
                 filterParams["MessageTypeId"] = messageTypeId;
                 filterParams["languagecode"] = languageCode;
-                string connectionString = ConfigurationManager.ConnectionStrings["CommerceFulfillment"].ConnectionString;
 
                 MessageAccessRepository = new CashStar.DataAccess.SqlStoredProcedureDataAccess<Entity.Message>();
                 List<Entity.Message> msg = MessageAccessRepository.List(filterParams).ToList();
@@ -1210,7 +1205,6 @@ namespace CashStar
 
                 filterParams["Name"] = brandName;
                 filterParams["ServiceImplementationName"] = "CashStar";
-                string connectionString = ConfigurationManager.ConnectionStrings["CommerceFulfillment"].ConnectionString;
 
                 BrandAccessRepository = new CashStar.DataAccess.SqlStoredProcedureDataAccess<Entity.Brand>();
                 brandObject = BrandAccessRepository.List(filterParams).ToList();
@@ -1351,7 +1345,7 @@ namespace CashStar
                 
                 if (ConfigurationManager.AppSettings["SensitiveInfo"] != null)
                 {
-                    secretsStr = ConfigurationManager.AppSettings["SensitiveInfo"].ToString();
+                    secretsStr = ConfigurationManager.AppSettings["SensitiveInfo"];
                 }
 
                 if (!string.IsNullOrWhiteSpace(message) && !string.IsNullOrWhiteSpace(secretsStr))

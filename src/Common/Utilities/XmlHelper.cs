@@ -20,7 +20,7 @@ namespace CashStar.Utilities
             StringWriter textWriter = new StringWriter();
 
             xmlSerializer.Serialize(textWriter, toSerialize);
-            return textWriter.ToString().Remove(0,40).ToString();            
+            return textWriter.ToString().Remove(0,40);            
         }
         
         /// <summary>
