@@ -25,11 +25,11 @@ namespace CashStar.DataAccess
             {
                 conn = new SqlConnection(ConnectionString);
                 conn.Open();
-                Database githubDB = new Database(new Server(new ServerConnection(conn)), databaseName);
-                githubDB.Refresh();
+                Database database = new Database(new Server(new ServerConnection(conn)), databaseName);
+                database.Refresh();
                 ColumnCollection fieldCollection = null;
 
-                foreach (Table table in githubDB.Tables)
+                foreach (Table table in database.Tables)
                 {
                     if (table.Name == tableName && table.Schema == schema)
                     {

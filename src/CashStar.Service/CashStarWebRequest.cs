@@ -32,16 +32,16 @@ namespace CashStar.Service
                     cashStarTimeOut = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["CashStarTimeOut"]);
                 }
 
-                string certificateFriendlyName = System.Configuration.ConfigurationManager.AppSettings["CertSubjectName"];
+                string certificateSubjectName = System.Configuration.ConfigurationManager.AppSettings["CertSubjectName"];
 
                 X509Store store = new X509Store(StoreLocation.LocalMachine);
                 store.Open(OpenFlags.ReadOnly);
 
-                X509Certificate2Collection certs = store.Certificates.Find(X509FindType.FindBySubjectName, certificateFriendlyName, true);
+                X509Certificate2Collection certs = store.Certificates.Find(X509FindType.FindBySubjectName, certificateSubjectName, true);
 
                 if (certs == null || certs.Count == 0)
                 {
-                    throw new Exception(string.Format("Certificate '{0}' not found.", certificateFriendlyName));
+                    throw new Exception(string.Format("Certificate '{0}' not found.", certificateSubjectName));
                 }
 
                 X509Certificate2 cert = certs[0];

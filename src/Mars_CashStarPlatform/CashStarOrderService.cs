@@ -521,7 +521,7 @@ namespace CashStar
                 }
                 if (orderResponse != null)
                 {
-                    Collection<OrderEntryResponse> collorerresp = new Collection<OrderEntryResponse>();
+                    Collection<OrderEntryResponse> orderEntryResponses = new Collection<OrderEntryResponse>();
                     OrderEntryResponse oer = new OrderEntryResponse();
                     oer.orderStatusInfo = new OrderStatusInfo();
                     oer.orderStatusInfo.orderStatusDetail = new OrderEntryOrderStatusDetail();
@@ -534,14 +534,14 @@ namespace CashStar
                     orderEntryOrderLineStatus.orderItemCustomizations.Add(new OrderItemCustomization { customCode = "VendorTransactionId", customValue = orderResponse.order_number });
                     if (orderResponse.egc.Count > 1)
                     {
-                        StringBuilder emvPrimaryId = new StringBuilder();
-                        StringBuilder eccCode = new StringBuilder();
+                        StringBuilder primaryId = new StringBuilder();
+                        StringBuilder egcCode = new StringBuilder();
                         StringBuilder accessURL = new StringBuilder();
                         for (int i = 0; i < orderResponse.egc.Count; i++)
                         {
                             if (!string.IsNullOrEmpty(orderResponse.egc[i].egc_code))
                             {
-                                eccCode.Append(orderResponse.egc[i].egc_code + "|");
+                                egcCode.Append(orderResponse.egc[i].egc_code + "|");
                             }
                             if (!string.IsNullOrEmpty(orderResponse.egc[i].url))
                             {
@@ -551,20 +551,20 @@ namespace CashStar
                             {
                                 if (orderResponse.egc[i].egc_number.Length > 9)
                                 {
-                                    emvPrimaryId.Append(orderResponse.egc[i].egc_number.Substring(orderResponse.egc[i].egc_number.Length - 9) + "|");
+                                    primaryId.Append(orderResponse.egc[i].egc_number.Substring(orderResponse.egc[i].egc_number.Length - 9) + "|");
 
                                 }
                                 else
                                 {
-                                    emvPrimaryId.Append(orderResponse.egc[i].egc_number + "|");
+                                    primaryId.Append(orderResponse.egc[i].egc_number + "|");
                                 }
                             }
                         }
-                        string emvPrimaryIdStr = emvPrimaryId.ToString();
-                        string eccCodeStr = eccCode.ToString();
+                        string primaryIdStr = primaryId.ToString();
+                        string egcCodeStr = egcCode.ToString();
                         string accessURLStr = accessURL.ToString();
-                        orderEntryOrderLineStatus.orderItemCustomizations.Add(new OrderItemCustomization { customCode = "PrimaryId", customValue = !string.IsNullOrEmpty(emvPrimaryIdStr) ? emvPrimaryIdStr.Substring(0, emvPrimaryIdStr.Length - 1) : string.Empty });
-                        orderEntryOrderLineStatus.orderItemCustomizations.Add(new OrderItemCustomization { customCode = "SecondaryId", customValue = !string.IsNullOrEmpty(eccCodeStr) ? eccCodeStr.Substring(0, eccCodeStr.Length - 1) : string.Empty });
+                        orderEntryOrderLineStatus.orderItemCustomizations.Add(new OrderItemCustomization { customCode = "PrimaryId", customValue = !string.IsNullOrEmpty(primaryIdStr) ? primaryIdStr.Substring(0, primaryIdStr.Length - 1) : string.Empty });
+                        orderEntryOrderLineStatus.orderItemCustomizations.Add(new OrderItemCustomization { customCode = "SecondaryId", customValue = !string.IsNullOrEmpty(egcCodeStr) ? egcCodeStr.Substring(0, egcCodeStr.Length - 1) : string.Empty });
                         orderEntryOrderLineStatus.orderItemCustomizations.Add(new OrderItemCustomization { customCode = "AccessURL", customValue = !string.IsNullOrEmpty(accessURLStr) ? accessURLStr.Substring(0, accessURLStr.Length - 1) : string.Empty });
                     }
                     else
@@ -580,8 +580,8 @@ namespace CashStar
 
                     st.orderLineStatuses.Add(orderEntryOrderLineStatus);
                     oer.orderStatusInfo.orderStatusDetail.shipToGroupStatuses.Add(st);
-                    collorerresp.Add(oer);
-                    response.orderEntryResponses = collorerresp;
+                    orderEntryResponses.Add(oer);
+                    response.orderEntryResponses = orderEntryResponses;
                     response.status = this.PopulateStatus(ErrorFields.SUCCESS, null, true);
                 }
                 else if (orderError != null)
@@ -647,7 +647,7 @@ namespace CashStar
                 }
                 if (orderResponse != null)
                 {
-                    Collection<OrderEntryResponse> collorerresp = new Collection<OrderEntryResponse>();
+                    Collection<OrderEntryResponse> orderEntryResponses = new Collection<OrderEntryResponse>();
                     OrderEntryResponse oer = new OrderEntryResponse();
                     oer.orderStatusInfo = new OrderStatusInfo();
                     oer.orderStatusInfo.orderStatusDetail = new OrderEntryOrderStatusDetail();
@@ -663,8 +663,8 @@ namespace CashStar
                     
                     st.orderLineStatuses.Add(orderEntryOrderLineStatus);
                     oer.orderStatusInfo.orderStatusDetail.shipToGroupStatuses.Add(st);
-                    collorerresp.Add(oer);
-                    response.orderEntryResponses = collorerresp;
+                    orderEntryResponses.Add(oer);
+                    response.orderEntryResponses = orderEntryResponses;
                     response.status = this.PopulateStatus(ErrorFields.SUCCESS, null, true);
                 }
                 else if (orderError != null)
